@@ -1,0 +1,6 @@
+public class PlayerSav 
+{
+    public string account;
+    public string password;
+    public float costTime;
+}
