@@ -19,9 +19,9 @@ public class GameDataSave : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        if (!Directory.Exists(Application.persistentDataPath + "\\GameSave"))
+        if (!Directory.Exists(Application.persistentDataPath + "/GameSave"))
         {
-            Directory.CreateDirectory(Application.persistentDataPath + "\\GameSave");
+            Directory.CreateDirectory(Application.persistentDataPath + "/GameSave");
         }
     }
 
@@ -37,7 +37,7 @@ public class GameDataSave : MonoBehaviour
     //创建存档
     public void playerCreate()
     {
-        savePath = Application.persistentDataPath + "\\GameSave\\" + "Sav_"  + 
+        savePath = Application.persistentDataPath + "/GameSave/" + "Sav_"  + 
             inputFieldAc.text + ".json";
         if (!File.Exists(savePath))
         {
@@ -57,7 +57,7 @@ public class GameDataSave : MonoBehaviour
     //保存存档
     public void saveData(float costTime)
     {
-        savePath = Application.persistentDataPath + "\\GameSave\\" + "Sav_" +
+        savePath = Application.persistentDataPath + "/GameSave/" + "Sav_" +
             inputFieldAc.text + ".json";
         PlayerSav playerSav = new PlayerSav()
         {
@@ -78,7 +78,7 @@ public class GameDataSave : MonoBehaviour
         greenUI.SetActive(false);
         if(inputFieldAc.ToString() != string.Empty)
         {
-            savePath = Application.persistentDataPath + "\\GameSave\\" + "Sav_" +
+            savePath = Application.persistentDataPath + "/GameSave/" + "Sav_" +
             inputFieldAc.text + ".json";
             if (File.Exists(savePath))
             {
@@ -100,7 +100,7 @@ public class GameDataSave : MonoBehaviour
     //登陆游戏
     public void playerLogin()
     {
-        savePath = Application.persistentDataPath + "\\GameSave\\" + "Sav_" +
+        savePath = Application.persistentDataPath + "/GameSave/" + "Sav_" +
             inputFieldAc.text + ".json";
         if (File.Exists(savePath))
         {

@@ -26,7 +26,7 @@ public class GetAllInfo : MonoBehaviour
         {
             Destroy(transform.GetChild(i).gameObject);
         }
-        string[] files = Directory.GetFiles(Application.persistentDataPath +"\\GameSave","*.json",SearchOption.AllDirectories);
+        string[] files = Directory.GetFiles(Application.persistentDataPath +"/GameSave","*.json",SearchOption.AllDirectories);
         for (int i = 0; i < files.Length; i++)
         {
             if (File.Exists(files[i]))
