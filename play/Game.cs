@@ -113,13 +113,16 @@ public class Game
         foreach (var (key, value, line, parent, shown) in now)
         {
             var known = seen.TryGetValue(key, out var before);
-            if (known && before == value) continue;
+            var self = key.Remove(key.LastIndexOf('|')) + "|shown";
             if (key.EndsWith("|shown"))
             {
+                if (known && before == value) continue;
                 flipped.Add(key);
                 if (!flipped.Contains(parent) && (known || value == "yes")) said.Add(line);
             }
-            else if (shown && (known || !key.EndsWith("|at") && !key.EndsWith("|turned")))
+            else if (known && before == value
+                ? shown && key.EndsWith("|text") && value != "" && flipped.Contains(self)
+                : shown && (known || !key.EndsWith("|at") && !key.EndsWith("|turned")))
             {
                 said.Add(line);
             }
@@ -190,7 +193,7 @@ public class Game
             }
         }
         var cursor = (Cursor.lockState == CursorLockMode.Locked ? "locked" : "free") + (Cursor.visible ? ", visible" : ", hidden");
-        all.Add(("cursor", cursor, "cursor " + cursor, "", true));
+        all.Add(("cursor|state", cursor, "cursor " + cursor, "", true));
         return all;
     }
 

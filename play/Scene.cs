@@ -6,6 +6,9 @@ using UnityEngine.UI;
 // UI event set as the scene sets them. Object names are unique; the README lists what a player needs.
 public static class Scene
 {
+    static PlayerMove playerMove;
+    static GameObject hud;
+
     public static void Build()
     {
         var sprites = new[] { "stare", "normal", "lock", "unlock" };
@@ -45,11 +48,11 @@ public static class Scene
         var player = Make("player", allGame);
         player.tag = "Player";
         player.AddComponent<CharacterController>();
-        var playerMove = player.AddComponent<PlayerMove>();
+        playerMove = player.AddComponent<PlayerMove>();
         playerMove.camera = Make("playerCamera", player, 0, 1.6f, 0).transform;
         playerMove.camera.gameObject.AddComponent<Camera>();
         playerMove.backFin = true;
-        var hud = Make("hud", allGame);
+        hud = Make("hud", allGame);
         playerMove.stareImage = Make("stareIcon", hud).AddComponent<Image>();
         playerMove.lockImage = Make("lockIcon", hud).AddComponent<Image>();
         playerMove.stareSprite = Sprite(0);
@@ -57,9 +60,78 @@ public static class Scene
         playerMove.lockSp = playerMove.lockImage.sprite = Sprite(2);
         playerMove.unlockSp = Sprite(3);
 
-        // Room 1.
-        var room1 = Make("room1", allGame, 0, 0, 0);
-        var keypad1 = Item("keypad1", room1, hud, 0, 1.5f, 6);
+        // Room 1: the keypad door.
+        var room1 = Make("room1", allGame);
+        Keypad("keypad1", room1, 0, 6, "1379", Door("room1Door", room1));
+
+        // Room 2: the terminal that opens the security door, and the combination lock.
+        var room2 = Make("room2", allGame);
+        var screen = Write("computerScreen", room2, "SECURITY TERMINAL\nEnter the door code:");
+        screen.gameObject.SetActive(false);
+        var computer = Item("computer", room2, -3, 1, 12, screen.gameObject);
+        var terminal = screen.gameObject.AddComponent<ComputerController>();
+        terminal.inputFieldCom = Show("computerInput", screen.gameObject, false);
+        var terminalInput = terminal.inputFieldCom.AddComponent<InputField>();
+        var terminalJudge = terminal.inputFieldCom.AddComponent<PasswordJudgeRoom2>();
+        terminalInput.onEndEdit.AddListener(_ => terminalJudge.judgePassword());
+        terminalJudge.doorAnim = Door("securityDoor", room2, 2);
+        terminalJudge.playerMove = playerMove;
+        terminalJudge.itemInteractor = computer;
+        terminalJudge.noticeObj = computer.animatorTarget.gameObject;
+        terminalJudge.comText = screen;
+        terminalJudge.computerController = terminal;
+        var lock2 = Item("lock2", room2, 3, 1, 12);
+        var lockJudge = lock2.gameObject.AddComponent<Room2LockJudge>();
+        var wheels = new Room2Locked[4];
+        for (var i = 0; i < 4; i++)
+        {
+            var wheel = Make("lock2Wheel" + (i + 1), lock2.gameObject);
+            wheels[i] = wheel.AddComponent<Room2Locked>();
+            wheels[i].leftBtn = Make("lock2Wheel" + (i + 1) + "Left", wheel).AddComponent<Button>();
+            wheels[i].rightBtn = Make("lock2Wheel" + (i + 1) + "Right", wheel).AddComponent<Button>();
+        }
+        (lockJudge.z1, lockJudge.z2, lockJudge.z3, lockJudge.z4) = (wheels[0], wheels[1], wheels[2], wheels[3]);
+        lockJudge.itemInteractor = lock2;
+        lockJudge.NOTICE = lock2.closeObj;
+        lockJudge.playerMove = playerMove;
+        lockJudge.animator = Still(Make("room2Cabinet", room2));
+
+        // Room 3: six hidden marks.
+        var room3 = Make("room3", allGame);
+        var drawJudge = room3.AddComponent<Room3DrawJudge>();
+        drawJudge.animator1 = Door("room3Door", room3);
+        drawJudge.animator2 = Still(Make("room3Drawer", room3));
+        for (var i = 1; i <= 6; i++)
+        {
+            var mark = Make("room3Mark" + i, room3);
+            mark.AddComponent<Button>();
+            mark.AddComponent<AudioSource>();
+            mark.AddComponent<Room3SpecialFind>().drawJudge = drawJudge;
+        }
+
+        // Room 4: the tree dial, the switches, the painting and the second keypad.
+        var room4 = Make("room4", allGame);
+        var tree = Item("tree", room4, -3, 1, 24);
+        var treeDial = Make("treeDial", tree.gameObject).AddComponent<Room4TreeRota>();
+        treeDial.buttonL = Make("treeLeft", tree.gameObject).AddComponent<Button>();
+        treeDial.buttonR = Make("treeRight", tree.gameObject).AddComponent<Button>();
+        treeDial.animatorTar = Still(treeDial.gameObject);
+        treeDial.interactor = tree;
+        var painting = Make("painting", room4);
+        var paintingClick = painting.AddComponent<PaintingClick>();
+        paintingClick.animator = Still(painting);
+        paintingClick.lightObj = Make("paintingLight", painting);
+        var switch1 = Make("switch1", room4);
+        switch1.AddComponent<MeshRenderer>();
+        treeDial.switchController = switch1.AddComponent<SwitchController>();
+        treeDial.switchController.enabled = false;
+        treeDial.switchController.paintingAnim = paintingClick.animator;
+        treeDial.switchController.otherSwitch = Show("switch2", room4, false);
+        treeDial.switchController.passwordObj = Write("room4Code", room4, "7264").gameObject;
+        treeDial.switchController.passwordObj.SetActive(false);
+        var fix = Make("room4Fix", room4).AddComponent<Room4Fix>();
+        fix.inputField = Keypad("keypad4", room4, 3, 24, "7264", Door("room4Door", room4));
+        fix.animator = Still(fix.gameObject);
 
         // The end: the black screen with its end panel, and the end zone.
         var black = Make("blackScreen", hud);
@@ -104,18 +176,62 @@ public static class Scene
         return b;
     }
 
-    // An item to inspect: its "press E" notice, its camera view just before it, and the notice
-    // shown while it is inspected (what it opens and closes).
-    static ItemInteractor Item(string name, GameObject parent, GameObject hud, float x, float y, float z)
+    // An item to inspect: its "press E" notice, its camera view just before it, and what it opens:
+    // the given object, or else a notice shown while it is inspected and closed when stepping back.
+    static ItemInteractor Item(string name, GameObject parent, float x, float y, float z, GameObject opens = null)
     {
         var item = Make(name, parent, x, y, z).AddComponent<ItemInteractor>();
         item.maxDis = 2;
         item.animatorTarget = Show(name + "PressE", hud, false).AddComponent<Animator>();
         Write(name + "PressEText", item.animatorTarget.gameObject, "Press E");
         item.tarCam = Make(name + "View", item.gameObject, 0, 0, -1).AddComponent<Camera>();
-        item.openSth = item.closeSth = true;
-        item.openObj = item.closeObj = Show(name + "Back", hud, false);
-        Write(name + "BackText", item.openObj, "Press Q to step back");
+        item.openSth = true;
+        item.openObj = opens;
+        if (opens == null)
+        {
+            item.closeSth = true;
+            item.openObj = item.closeObj = Show(name + "Back", hud, false);
+            Write(name + "BackText", item.openObj, "Press Q to step back");
+        }
         return item;
+    }
+
+    // A keypad item: its input with PasswordJudge, and the Enter, Clear and Del (back) keys.
+    static InputField Keypad(string name, GameObject parent, float x, float z, string code, Animator door)
+    {
+        var item = Item(name, parent, x, 1.5f, z);
+        var input = Make(name + "Input", item.gameObject);
+        var field = input.AddComponent<InputField>();
+        var judge = input.AddComponent<PasswordJudge>();
+        judge.NormalSource = input.AddComponent<AudioSource>();
+        judge.PasswordSource = item.gameObject.AddComponent<AudioSource>();
+        judge.doorAnim = door;
+        judge.playerMove = playerMove;
+        judge.itemInteractor = item;
+        judge.noticeObj = item.closeObj;
+        judge.corrPass = code;
+        foreach (var (key, enter, clear) in new[] { ("Enter", true, false), ("Clear", false, true), ("Del", false, false) })
+        {
+            var machineKey = Make(name + key, item.gameObject).AddComponent<MachineKeyCode>();
+            (machineKey.isEnter, machineKey.isClear, machineKey.passwordJudge) = (enter, clear, judge);
+        }
+        return field;
+    }
+
+    // An animation that waits to be played.
+    static Animator Still(GameObject o)
+    {
+        var animator = o.AddComponent<Animator>();
+        animator.enabled = false;
+        return animator;
+    }
+
+    // A door: its animation, its sound and DoorOpenSound.
+    static Animator Door(string name, GameObject parent, int specialIndex = 0)
+    {
+        var door = Make(name, parent);
+        door.AddComponent<AudioSource>();
+        door.AddComponent<DoorOpenSound>().SpecialIndex = specialIndex;
+        return Still(door);
     }
 }

@@ -25,6 +25,10 @@ public abstract class Play : IDisposable
 
     protected List<string> Do(params string[] commands) => commands.SelectMany(game.Do).ToList();
 
+    protected List<string> Click(string name, int times) => Do(Enumerable.Repeat("click " + name, times).ToArray());
+
+    protected List<string> Open(string item) => Do("walk " + item, "press E", "wait 1");
+
     protected string Save(string account) => File.ReadAllText(Path.Combine(saves, "GameSave", "Sav_" + account + ".json"));
 
     protected void Register(string account, string password) =>
