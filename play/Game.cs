@@ -108,7 +108,7 @@ public class Game
     List<string> Changes()
     {
         var said = new List<string>();
-        var flipped = new HashSet<string>();
+        HashSet<string> flipped = new HashSet<string>(), told = new HashSet<string>();
         var now = Look();
         foreach (var (key, value, line, parent, shown) in now)
         {
@@ -118,10 +118,14 @@ public class Game
             {
                 if (known && before == value) continue;
                 flipped.Add(key);
-                if (!flipped.Contains(parent) && (known || value == "yes")) said.Add(line);
+                if (!flipped.Contains(parent) && (known || value == "yes"))
+                {
+                    said.Add(line);
+                    told.Add(key);
+                }
             }
             else if (known && before == value
-                ? shown && key.EndsWith("|text") && value != "" && flipped.Contains(self)
+                ? shown && key.EndsWith("|text") && value != "" && told.Contains(self)
                 : shown && (known || !key.EndsWith("|at") && !key.EndsWith("|turned")))
             {
                 said.Add(line);

@@ -133,6 +133,105 @@ public static class Scene
         fix.inputField = Keypad("keypad4", room4, 3, 24, "7264", Door("room4Door", room4));
         fix.animator = Still(fix.gameObject);
 
+        // Room 5: four dials; their door shows the tableware counter.
+        var room5 = Make("room5", allGame);
+        var dials = Item("dials", room5, 0, 1, 30);
+        var dialsJudge = dials.gameObject.AddComponent<Room5RotaJudge>();
+        var rotas = new Room5Rota[4];
+        for (var i = 0; i < 4; i++)
+        {
+            rotas[i] = Make("dial" + (i + 1), dials.gameObject).AddComponent<Room5Rota>();
+            rotas[i].buttonL = Make("dial" + (i + 1) + "Left", rotas[i].gameObject).AddComponent<Button>();
+            rotas[i].buttonR = Make("dial" + (i + 1) + "Right", rotas[i].gameObject).AddComponent<Button>();
+        }
+        (dialsJudge.room5Rota1, dialsJudge.room5Rota2, dialsJudge.room5Rota3, dialsJudge.room5Rota4) = (rotas[0], rotas[1], rotas[2], rotas[3]);
+        dialsJudge.animatorDoor = Door("room5Door", room5, 5);
+        var wares = Show("tablewareCounter", hud, false).AddComponent<PlayerWareCount>();
+        dialsJudge.animatorDoor.GetComponent<DoorOpenSound>().wareUI = wares.gameObject;
+        (wares.forkCount, wares.knifeCount) = (4, 4);
+        wares.forkText = Write("forkCount", wares.gameObject, "");
+        wares.knifeText = Write("knifeCount", wares.gameObject, "");
+
+        // The tableware: two places for forks, two for knives, and the judge.
+        var tableware = Make("tableware", room5);
+        foreach (var place in new[] { "forkPlace1", "forkPlace2", "knifePlace1", "knifePlace2" })
+        {
+            var group = Make(place, tableware).AddComponent<tablewareGroup>();
+            group.fork = place.StartsWith("fork");
+            group.playerWareCount = wares;
+            for (var i = 1; i <= 3; i++) Show(place + "Piece" + i, group.gameObject, false);
+        }
+        var wareJudge = Make("tablewareJudge", room5).AddComponent<tableWareJudge>();
+        wareJudge.allWare = tableware;
+        wareJudge.animator = Door("tablewareDoor", room5);
+        wareJudge.wareUI = wares.gameObject;
+
+        // Room 6: the letters, then the jump game on the cubes.
+        var room6 = Make("room6", allGame);
+        var letters = Item("letters", room6, 0, 1, 42);
+        var lettersInput = Make("lettersInput", letters.gameObject).AddComponent<InputField>();
+        var lettersJudge = lettersInput.gameObject.AddComponent<passwordJudgeRoom6>();
+        lettersInput.onValueChanged.AddListener(_ => lettersJudge.judgePassword());
+        Press("lettersDel", letters.gameObject, lettersJudge.returnPassword);
+        Press("lettersClear", letters.gameObject, lettersJudge.ClearPassword);
+        lettersJudge.targetMesh = Make("lettersPanel", letters.gameObject).AddComponent<MeshRenderer>();
+        lettersJudge.playerMove = playerMove;
+        lettersJudge.itemInteractor = letters;
+        lettersJudge.noticeObj = letters.closeObj;
+        lettersJudge.corrPass = "star";
+        lettersJudge.allShadow = Make("shadows", letters.gameObject);
+        for (var i = 1; i <= 4; i++) Make("shadow" + i, lettersJudge.allShadow);
+        var jump = player.AddComponent<Room6Jump>();
+        jump.nowIndex = 1;
+        jump.meshRenderer = Make("jumpLamp", room6).AddComponent<MeshRenderer>();
+        jump.audioSourceRight = Make("jumpRight", room6).AddComponent<AudioSource>();
+        jump.audioSourceWrong = Make("jumpWrong", room6).AddComponent<AudioSource>();
+        jump.animator = Door("room6Door", room6);
+        jump.jumpGameStart = lettersJudge.jumpGameStart = Make("jumpStart", room6).AddComponent<JumpGameStart>();
+        jump.jumpGameStart.enabled = false;
+        jump.jumpGameStart.room6 = jump;
+        for (var i = 1; i <= 7; i++)
+        {
+            var cube = Make(i <= 5 ? "cube" + i : "wrongCube" + (i - 5), room6).AddComponent<wayCube>();
+            (cube.corrCube, cube.corrIndex) = (i <= 5, i <= 5 ? i : 0);
+        }
+
+        // Room 7: the clock and its key pieces, the key, and the three-wheel lock.
+        var room7 = Make("room7", allGame);
+        var clock = Item("clock", room7, -3, 1, 50);
+        var clockTime = clock.gameObject.AddComponent<Room7Time>();
+        clockTime.interactor = clock;
+        clockTime.animator = Still(clock.gameObject);
+        for (var i = 1; i <= 2; i++)
+        {
+            var piece = Make("keyPiece" + i, room7).AddComponent<GetKeyPiece>();
+            piece.tarPos = Show("clockPiece" + i, clock.gameObject, false);
+            piece.room7Time = clockTime;
+        }
+        var lock7 = Item("lock7", room7, 3, 1, 50);
+        var game7 = clockTime.game = lock7.gameObject.AddComponent<Room7Game>();
+        var key = Make("clockKey", clock.gameObject).AddComponent<getKey>();
+        (key.room7Game, key.interactor) = (game7, clock);
+        game7.keyObj = Show("lock7Key", lock7.gameObject, false);
+        var locks = new Room7Locked[3];
+        for (var i = 0; i < 3; i++)
+        {
+            locks[i] = Make("lock7Wheel" + (i + 1), lock7.gameObject).AddComponent<Room7Locked>();
+            locks[i].upBtn = Make("lock7Wheel" + (i + 1) + "Up", locks[i].gameObject).AddComponent<Button>();
+            locks[i].downBtn = Make("lock7Wheel" + (i + 1) + "Down", locks[i].gameObject).AddComponent<Button>();
+        }
+        (game7.room7Locked1, game7.room7Locked2, game7.room7Locked3) = (locks[0], locks[1], locks[2]);
+        game7.animatorTar = Door("room7Door", room7);
+        game7.itemInteractor1 = lock7;
+
+        // The final door and its key.
+        var finalDoor = Make("finalDoor", allGame, 0, 1, 58).AddComponent<FinalDoor>();
+        Still(finalDoor.gameObject);
+        finalDoor.keyUI = Show("finalKeyIcon", hud, false);
+        finalDoor.animatorDoor = Door("exitDoor", allGame);
+        var finalKey = Make("finalKey", allGame).AddComponent<GetFinalKey>();
+        (finalKey.finalDoor, finalKey.keyUI) = (finalDoor, finalDoor.keyUI);
+
         // The end: the black screen with its end panel, and the end zone.
         var black = Make("blackScreen", hud);
         black.AddComponent<Image>().color = new Color(0, 0, 0, 0);
