@@ -149,7 +149,7 @@ public class Game
             var label = o.name;
             if (names[o.name] > 1)
             {
-                var twins = (up == null ? objects.Where(x => x.transform.parent == null) : up.transform.Children()).Where(x => x.name == o.name).ToList();
+                var twins = objects.Where(x => x.transform.parent == o.transform.parent && x.name == o.name).ToList();
                 label = (up == null ? "" : labels[up] + "/") + o.name + (twins.Count > 1 ? "#" + (twins.IndexOf(o) + 1) : "");
             }
             labels[o] = label;
@@ -213,9 +213,4 @@ public class Game
         }
         return "(" + Number(c.r) + ", " + Number(c.g) + ", " + Number(c.b) + ", " + Number(c.a) + ")";
     }
-}
-
-static class TransformChildren
-{
-    public static IEnumerable<GameObject> Children(this Transform t) => Enumerable.Range(0, t.childCount).Select(i => t.GetChild(i).gameObject);
 }

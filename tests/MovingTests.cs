@@ -11,7 +11,7 @@ public class MovingTests : Play
         Do("release LeftShift", "axis Vertical 0");
         var said = Do("press Space", "wait 0.2");
         Assert.Contains(said, line => line.StartsWith("player at (0, 1."));
-        Assert.Contains(said = Do("wait 1"), line => line.StartsWith("player at (0, 0, "));
+        Assert.Contains(Do("wait 1"), line => line.StartsWith("player at (0, 0, "));
         Assert.Contains("player turned (0, 90, 0)", Do("axis Mouse X 90", "axis Mouse X 0"));
         Assert.Contains("playerCamera turned (-60, 0, 0)", Do("axis Mouse Y 100", "axis Mouse Y 0"));
         said = Do("press Tab");
