@@ -17,7 +17,6 @@ namespace UnityEngine
         {
             var copy = Clone(original as GameObject, parent);
             copy.name = original.name + "(Clone)";
-            Host.Refresh(copy);
             return copy as T;
         }
 
