@@ -86,7 +86,7 @@ public class Rooms5To7Tests : Play
     {
         LogIn();
         SolveLetters();
-        foreach (var step in new[] { "touch player wrongCube1", "touch player cube3", "wait 5" })
+        foreach (var step in new[] { "touch player wrongCube1", "touch player cube3", "wait 5", "wait 5" })
         {
             Do("click jumpStart", "wait 5", "touch player cube1");
             var said = Do(step);

@@ -84,6 +84,7 @@ public class Room6Jump : MonoBehaviour
         {
             yield return new WaitForSeconds(5f);
             gameTimer = 5;
+            outTime = false;
             gameStatus = true;
         }
     }
