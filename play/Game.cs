@@ -11,14 +11,14 @@ using UnityEngine.UI;
 // thing a player would see or hear change.
 public class Game
 {
-    Dictionary<string, string> seen;
+    Dictionary<string, (string value, string parent)> seen;
 
     public Game()
     {
         SceneManager.AddScene(0, Scene.Build);
         Host.Begin(0);
         Host.Frame();
-        seen = Look().ToDictionary(s => s.key, s => s.value);
+        seen = Look().ToDictionary(s => s.key, s => (s.value, s.parent));
     }
 
     public List<string> Do(string line)
@@ -116,7 +116,7 @@ public class Game
             var self = key.Remove(key.LastIndexOf('|')) + "|shown";
             if (key.EndsWith("|shown"))
             {
-                if (known && before == value) continue;
+                if (known && before.value == value) continue;
                 flipped.Add(key);
                 if (!flipped.Contains(parent) && (known || value == "yes"))
                 {
@@ -124,14 +124,21 @@ public class Game
                     told.Add(key);
                 }
             }
-            else if (known && before == value
+            else if (known && before.value == value
                 ? shown && key.EndsWith("|text") && value != "" && told.Contains(self)
                 : shown && (known || !key.EndsWith("|at") && !key.EndsWith("|turned")))
             {
                 said.Add(line);
             }
         }
-        seen = now.ToDictionary(s => s.key, s => s.value);
+        // What was shown and is gone from the world is told hidden, unless its parent is gone too.
+        var keys = now.Select(s => s.key).ToHashSet();
+        var gone = seen.Where(s => s.Key.EndsWith("|shown") && s.Value.value == "yes" && !keys.Contains(s.Key)).ToList();
+        foreach (var (key, (_, parent)) in gone)
+        {
+            if (!gone.Any(g => g.Key == parent)) said.Add(key.Remove(key.LastIndexOf('|')) + " hidden");
+        }
+        seen = now.ToDictionary(s => s.key, s => (s.value, s.parent));
         return said;
     }
 
