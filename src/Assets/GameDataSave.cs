@@ -31,8 +31,8 @@ public class GameDataSave : MonoBehaviour
     }
     void FixedUpdate()
     {
-        account = inputFieldAc.text.ToString();
-        password = inputFieldPa.text.ToString();
+        account = inputFieldAc.text;
+        password = inputFieldPa.text;
     }
     //创建存档
     public void playerCreate()

@@ -27,7 +27,7 @@ public class PlayerInfo : MonoBehaviour
         transform.GetChild(0).GetComponent<Image>().color = colorSpec;
         transform.GetChild(1).GetComponent<Image>().color = colorSpec;
         transform.GetChild(2).GetComponent<Text>().text = index.ToString();
-        transform.GetChild(3).GetComponent<Text>().text = playerID.ToString();
+        transform.GetChild(3).GetComponent<Text>().text = playerID;
         int hour = (int)costTime / 3600;
         int second;
         int minute = (int)(costTime / 60) - 60 * hour;

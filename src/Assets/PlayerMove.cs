@@ -223,7 +223,7 @@ public class PlayerMove : MonoBehaviour
         cameraBeforeVec = camera.transform.position;
         cameraBeforeRot = camera.transform.eulerAngles;
 
-        targetObj = tarCamPos.transform.gameObject;
+        targetObj = tarCamPos;
         camera.transform.eulerAngles = tarCamPos.transform.eulerAngles;
         moveStatus = false;
 
